@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Spins the rotors, blinks the muzzle flash and switches the gun sound while the helicopter faces
+/// the player.
+/// </summary>
+public class HeliMainWingSpin : MonoBehaviour {
+
+    public GameObject backFan;
+    public GameObject topfan;
+    public float wingsSpeed = 1000;
+    public GameObject heliMuzzelFlash;
+    private GameObject prefebgunBullet;
+    public GameObject gunBullet;
+    public static bool  isWait;
+    public static bool  isFire=true;
+    public GameObject targetPoint;
+    public PlayerRotation SPlayerRotation;
+    void Update()
+    {
+        if(SPlayerRotation.isPause)
+        {
+          // Pausing silences the gun sound before the rest of Update runs.
+          transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);
+        }
+        backFan.transform.Rotate(wingsSpeed * Time.deltaTime,0  , 0);
+        topfan.transform.Rotate(0,0, wingsSpeed * Time.deltaTime);
+
+       if(HeliInstantiate.isRotateTowardsPlayer)
+       {
+          // A new blink coroutine starts every frame while facing the player, so the flash stays
+          // lit as long as they keep overlapping.
+          StartCoroutine(blink()); 
+           
+          // Only the exact string "False" mutes; any other stored value turns the sound on.
+          if(PlayerPrefs.GetString("SoundOn")=="False")
+          {transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);}
+          else
+          {transform.Find("Gun/HeliGunSound").gameObject.SetActive(true);}
+        }
+
+        if ((HeliInstantiate.isRotateTowardsPlayer== false))
+        {
+            
+            transform.Find("Gun/muzzleFlash").gameObject.SetActive(false);
+            transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);
+        }
+    }
+    
+    public  IEnumerator blink()
+    {
+      transform.Find("Gun/muzzleFlash").gameObject.SetActive(true);
+      yield return new WaitForSeconds(1);
+        transform.Find("Gun/muzzleFlash").gameObject.SetActive(false);
+    }
+    
+ }

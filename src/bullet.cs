@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class bullet : MonoBehaviour {
+    public Transform bo;
+    public GameObject prefebExplosion;
+
+    void Update()
+    {
+ 
+    }
+    /// <summary>
+    /// Any hit hides both the struck object and bo, and leaves an explosion that is destroyed after
+    /// 3 seconds.
+    /// </summary>
+    void OnCollisionEnter( Collision collision )
+    {
+        GameObject a;
+        if (collision.gameObject.tag=="Container")
+        {
+            collision.gameObject.SetActive( false);
+        bo.gameObject.SetActive (false);
+          a=  Instantiate(prefebExplosion, transform.position, transform.rotation) as GameObject;
+            Destroy(a,3f);
+        }
+        else
+        {
+            collision.gameObject.SetActive(false);
+            bo.gameObject.SetActive (false);
+            a= Instantiate(prefebExplosion, transform.position, transform.rotation) as GameObject;
+            Destroy(a,3f);
+        }
+    }
+}
