@@ -21,8 +21,9 @@ public class HeliMainWingSpin : MonoBehaviour {
     {
         if(SPlayerRotation.isPause)
         {
-          // Pausing silences the gun sound before the rest of Update runs.
+          // Pausing silences the gun sound and skips the rest of Update.
           transform.Find("Gun/HeliGunSound").gameObject.SetActive(false);
+          return;
         }
         backFan.transform.Rotate(wingsSpeed * Time.deltaTime,0  , 0);
         topfan.transform.Rotate(0,0, wingsSpeed * Time.deltaTime);

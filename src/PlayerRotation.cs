@@ -181,7 +181,7 @@ public class PlayerRotation : MonoBehaviour
 
 		if(!SPlayerProperties.AKGun.GetComponent<Animation>().isPlaying && SelWeapon==WEAPON_GUN)
 		{
-			float characterY = character.transform.position.y;
+			float characterY = transform.position.y;
 			Vector3 characterPos = character.transform.position;
 			characterPos.y = characterY;
 			character.transform.position = characterPos;

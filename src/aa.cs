@@ -33,8 +33,8 @@ public class aa : MonoBehaviour {
 
           if(PlayerPrefs.GetString("SoundOn")=="False"){transform.Find("Gun/muzzleFlash/HeliGunSound").gameObject.SetActive(false);}
        
-         // isFire is static and Fire clears it, so only one Fire coroutine starts until isFire is
-         // set true again.
+         // isFire is static and Fire clears it, so only one Fire coroutine runs at a time; Fire
+         // sets it true again when its cycle ends.
          if (isFire==true) {  StartCoroutine   (Fire());}
 
          
@@ -71,6 +71,7 @@ public class aa : MonoBehaviour {
         // The bullet is hidden first and then moved back to 5 units above the muzzle flash, ready
         // for the next shot.
         prefebgunBullet.transform.position = heliMuzzelFlash.transform.position + new Vector3(0, 5, 0);
+        isFire=true;
 
     }
  }
