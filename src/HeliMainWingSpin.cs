@@ -17,6 +17,7 @@ public class HeliMainWingSpin : MonoBehaviour {
     public static bool  isFire=true;
     public GameObject targetPoint;
     public PlayerRotation SPlayerRotation;
+    bool isBlink;
     void Update()
     {
         if(SPlayerRotation.isPause)
@@ -30,9 +31,9 @@ public class HeliMainWingSpin : MonoBehaviour {
 
        if(HeliInstantiate.isRotateTowardsPlayer)
        {
-          // A new blink coroutine starts every frame while facing the player, so the flash stays
-          // lit as long as they keep overlapping.
-          StartCoroutine(blink()); 
+          // A new blink coroutine starts once the last one ends, so the flash stays lit and
+          // goes dark for one frame each second while facing the player.
+          if(!isBlink) StartCoroutine(blink()); 
            
           // Only the exact string "False" mutes; any other stored value turns the sound on.
           if(PlayerPrefs.GetString("SoundOn")=="False")
@@ -51,9 +52,11 @@ public class HeliMainWingSpin : MonoBehaviour {
     
     public  IEnumerator blink()
     {
+      isBlink=true;
       transform.Find("Gun/muzzleFlash").gameObject.SetActive(true);
       yield return new WaitForSeconds(1);
         transform.Find("Gun/muzzleFlash").gameObject.SetActive(false);
+      isBlink=false;
     }
     
  }

@@ -26,10 +26,10 @@ public class MouseLock : MonoBehaviour {
     public PlayerRotation SPlayerRotation;
     Rect rectRotate ;
 
-     public MouseLock()
+     void Awake()
     {
 
-        // The rectangle is built from the screen size at construction and does not follow later
+        // The rectangle is built from the screen size at Awake and does not follow later
         // size changes.
         rectRotate = new Rect(0, 0, Screen.width - Screen.width * 0.15f, Screen.height);      
     }

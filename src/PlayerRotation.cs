@@ -56,11 +56,11 @@ public class PlayerRotation : MonoBehaviour
 	bool isRL=false;
 	public static bool isRocketFire =false;
 	/// <summary>
-	/// Screen size is read once, when the component is created. All GUI rects and font sizes below
+	/// Screen size is read once, at Start. All GUI rects and font sizes below
 	/// use these values, so they do not follow later resolution or orientation changes.
 	/// </summary>
-	float SW=Screen.width;
-	float SH=Screen.height;
+	float SW;
+	float SH;
 	public GUISkin guiSkin ;
 	public GUIStyle texPause ;
 	Texture texFire;
@@ -103,8 +103,10 @@ public class PlayerRotation : MonoBehaviour
 	
 	public void Start()
 	{
+		SW=Screen.width;
+		SH=Screen.height;
 		SelWeapon = WEAPON_GUN;
-		SPlayerProperties.playerHealth = 0;
+		SPlayerProperties.playerHealth = 1000;
 		// The fire area is tested against touch positions, whose origin is the bottom-left corner,
 		// while GUI rects start at the top-left. Its sides scale with SH, so it stays square. For
 		// example, with SW=1280 and SH=720 it is x≈1109, y=72 and 155.52 wide, which puts it near
@@ -311,10 +313,9 @@ public class PlayerRotation : MonoBehaviour
 
 			float clockFGWidth;
 			// A health pickup sets playerHealth to exactly 1000. In that case the bar is drawn
-			// from the last stored currentHealth over 100. At the starting value of 100 that gives
-			// btnHealthWidth/1.2, so with SH=720 it is 239/1.2≈199 px.
+			// full, btnHealthWidth/1.2, so with SH=720 it is 239/1.2≈199 px.
 			if (SPlayerProperties.playerHealth== 1000){
-				clockFGWidth = currentHealth / 100 * btnHealthWidth/1.2f;
+				clockFGWidth = btnHealthWidth/1.2f;
 			}else
 			{
 				currentHealth=SPlayerProperties.playerHealth;
@@ -405,6 +406,7 @@ public class PlayerRotation : MonoBehaviour
 				characterPos.y = transform.position.y+0.05f;
 				character.transform.position = characterPos;
 				rlGunBurst--;
+				counterRL--;
 			}
 
 			if (rlGunBurst<=0)

@@ -24,9 +24,9 @@ public class menu : MonoBehaviour
     public Sprite soundOff;                                                   //flag icon    
 
     /// <summary>
-    /// Screen size is read when the object is constructed, not when it is first drawn.
+    /// Screen size is read at Awake, not when it is first drawn.
     /// </summary>
-    public menu()
+    void Awake()
     {
         SW = Screen.width;
         SH = Screen.height;

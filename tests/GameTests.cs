@@ -71,6 +71,9 @@ public class GameTests
 
         Run("touch 300 300 0 -40", "wait 1", Fire, "wait 0.5");
         Assert.Equal(2, Count("explosion(Clone)"));
+        Run("wait 1");
+        Assert.False(Find("rlRocket").activeSelf);
+        Assert.Contains("play EmptyBurstSound", Run(Fire));
     }
 
     [Fact]
@@ -112,6 +115,9 @@ public class GameTests
     {
         StopTank();
         Run("wait 0.02");
+        Game.Start(); // Unity may run it after PlayerProperties' own Start
+        Run("wait 0.02");
+        Assert.False(Game.isPause);
         Properties.playerHealth = 0.5f;
         Run("wait 0.02");
         Assert.False(Game.isPause);
@@ -181,7 +187,10 @@ public class GameTests
         Run("wait 2");
         Assert.True(HeliInstantiate.isRotateTowardsPlayer);
         Assert.True(Vector3.Angle(apache.transform.forward, Find("Player").transform.position - apache.transform.position) < 5);
-        Assert.True(apache.transform.Find("Gun/muzzleFlash").gameObject.activeSelf);
+        GameObject flash = apache.transform.Find("Gun/muzzleFlash").gameObject;
+        int dark = 0;
+        for (int i = 0; i < 100; i++) { Run("wait 0.02"); if (!flash.activeSelf) dark++; }
+        Assert.True(dark <= 2);
         Assert.True(apache.transform.Find("Gun/HeliGunSound").gameObject.activeSelf);
         Assert.NotEqual(rotor.ToString(), apache.transform.Find("topfan").localRotation.eulerAngles.ToString());
         apache.GetComponent<AudioSource>().enabled = false;

@@ -60,7 +60,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void HealthBarIsAShareOfOneThousandButAFullBarKeepsTheLastValue()
+    public void HealthBarIsAShareOfOneThousandAndFullAtAPickup()
     {
         var properties = Get<PlayerProperties>("Player");
         Run("wait 0.02");
@@ -69,6 +69,6 @@ public class RuleTests
         Assert.Contains("DrawTexture (48.6, 39.2, 97.2, -18) clockFG", Shown);
         properties.playerHealth = 1000;
         Run("wait 0.02");
-        Assert.Contains("DrawTexture (48.6, 39.2, 995.8, -18) clockFG", Shown);
+        Assert.Contains("DrawTexture (48.6, 39.2, 199.2, -18) clockFG", Shown);
     }
 }

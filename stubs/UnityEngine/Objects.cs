@@ -94,7 +94,7 @@ namespace UnityEngine
             {
                 if (component is Transform) continue;
                 var made = (Component)component.Clone();
-                if (made is MonoBehaviour behaviour) behaviour.started = behaviour.wasLive = false;
+                if (made is MonoBehaviour behaviour) behaviour.started = behaviour.awake = behaviour.wasLive = false;
                 copy.components.Add(made);
                 copies[component] = made;
             }
@@ -167,7 +167,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started, wasLive;
+        internal bool started, awake, wasLive;
 
         public void StartCoroutine(IEnumerator routine) { Engine.Resume(this, routine); }
 
