@@ -11,7 +11,7 @@ public class GameTests
     PlayerProperties Properties => Get<PlayerProperties>("Player");
 
     [Fact]
-    public void G1_DragsOnTheLeftTurnTheCamera()
+    public void DragsOnTheLeftTurnTheCamera()
     {
         Run("wait 0.02", "touch 300 300 40 -100");
         var look = Get<MouseLock>("Main Camera");
@@ -25,7 +25,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G2_MachineGunFiresAndHitsWhatIsUnderTheCrosshair()
+    public void MachineGunFiresAndHitsWhatIsUnderTheCrosshair()
     {
         StopTank();
         string log = Run("wait 0.02", Fire);
@@ -55,7 +55,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G3_RocketDestroysAHelicopterInOneHit()
+    public void RocketDestroysAHelicopterInOneHit()
     {
         StopTank();
         string log = Run("wait 0.02", RLButton, Fire);
@@ -77,7 +77,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G4_WeaponButtonsShowTheirModel()
+    public void WeaponButtonsShowTheirModel()
     {
         Run("wait 0.02", RLButton);
         Assert.True(Find("RL").activeSelf);
@@ -88,7 +88,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G5_PauseStopsPlayAndItsPanelResumesRestartsOrLeaves()
+    public void PauseStopsPlayAndItsPanelResumesRestartsOrLeaves()
     {
         Run("wait 3", PauseButton);
         Assert.True(Game.isPause);
@@ -111,7 +111,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G6_GameOverAtNoHealth()
+    public void GameOverAtNoHealth()
     {
         StopTank();
         Run("wait 0.02");
@@ -136,7 +136,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G7_HudDrawsCrosshairHealthBarAndButtons()
+    public void HudDrawsCrosshairHealthBarAndButtons()
     {
         StopTank();
         Run("wait 0.02");
@@ -153,7 +153,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G8_TankTurnsToThePlayerAndFiresBursts()
+    public void TankTurnsToThePlayerAndFiresBursts()
     {
         var fired = new System.Collections.Generic.List<(GameObject bullet, float time)>();
         string log = "";
@@ -177,7 +177,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G9_ApacheTurnsToThePlayerShootsAndMoves()
+    public void ApacheTurnsToThePlayerShootsAndMoves()
     {
         Run("wait 0.04");
         GameObject apache = Find("Apache(Clone)");
@@ -212,7 +212,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G10_GunshipFiresOneBulletEachCycleWhileTheApacheFacesThePlayer()
+    public void GunshipFiresOneBulletEachCycleWhileTheApacheFacesThePlayer()
     {
         GameObject shot = Find("gunshipBullet"), gunship = Find("Gunship");
         Run("wait 0.5");
@@ -238,7 +238,7 @@ public class GameTests
     }
 
     [Fact]
-    public void G11_PlayerStatsStartResetSaveAndDrain()
+    public void PlayerStatsStartResetSaveAndDrain()
     {
         StopTank();
         Run("wait 0.02");

@@ -8,7 +8,7 @@ public class MenuTests
     public MenuTests() { Start(0); }
 
     [Fact]
-    public void M1_SoundSettingIsStoredFlippedAndFollowed()
+    public void SoundSettingIsStoredFlippedAndFollowed()
     {
         Run("wait 0.02");
         Assert.Equal("True", PlayerPrefs.GetString("SoundOn"));
@@ -26,7 +26,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_RaceButtonLoadsTheGame()
+    public void RaceButtonLoadsTheGame()
     {
         string log = Run("wait 0.02", "ui raceBtnScript");
         Assert.Contains("play one shot buttonClick", log);
@@ -36,7 +36,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_AboutDialogOpensAndEscapeClosesIt()
+    public void AboutDialogOpensAndEscapeClosesIt()
     {
         Run("ui aboutBtnScript");
         Assert.True(Find("aboutDialog").activeSelf);
@@ -46,7 +46,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_ExitDialogOpensClosesAndQuits()
+    public void ExitDialogOpensClosesAndQuits()
     {
         Run("key Escape");
         Assert.True(Find("ExitDialog").activeSelf);
@@ -56,7 +56,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_StoreLinksOpenThenAskForAnAd()
+    public void StoreLinksOpenThenAskForAnAd()
     {
         Run("wait 0.02");
         Assert.Matches(@"OpenURL \S+details\?id=\S+\n\S+ ad requested: showAM", Run("ui rateBtnScript"));
@@ -64,13 +64,13 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_MenuAsksForAnAdWhenItOpens()
+    public void MenuAsksForAnAdWhenItOpens()
     {
         Assert.Contains("ad requested: showAM", Run("wait 0.02"));
     }
 
     [Fact]
-    public void M7_HelicopterSpinsAndCameraOrbitsAndZooms()
+    public void HelicopterSpinsAndCameraOrbitsAndZooms()
     {
         Vector3 tilt = new Vector3(0.3f, -0.2f, -0.93f);
         Input.acceleration = tilt;
@@ -93,7 +93,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_ShowAdButtonSaysClickInThatFrame()
+    public void ShowAdButtonSaysClickInThatFrame()
     {
         Run("touch 150 570");
         Assert.Contains("Label (0, 0, 100, 100)  click", Shown);
