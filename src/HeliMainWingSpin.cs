@@ -42,7 +42,7 @@ public class HeliMainWingSpin : MonoBehaviour {
           {transform.Find("Gun/HeliGunSound").gameObject.SetActive(true);}
         }
 
-        if ((HeliInstantiate.isRotateTowardsPlayer== false))
+        if (HeliInstantiate.isRotateTowardsPlayer== false)
         {
             
             transform.Find("Gun/muzzleFlash").gameObject.SetActive(false);

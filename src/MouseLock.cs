@@ -37,10 +37,9 @@ public class MouseLock : MonoBehaviour {
     {
         if (!SPlayerRotation.isPause)
         {
-            int i;
             // Every touch inside the rectangle adds its drag, so two fingers there add two drags
             // in a frame.
-            for (i = 0; i < Input.touchCount; i++)
+            for (int i = 0; i < Input.touchCount; i++)
             {
 
                 if (rectRotate.Contains(Input.GetTouch(i).position))

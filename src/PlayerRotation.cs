@@ -166,9 +166,6 @@ public class PlayerRotation : MonoBehaviour
 	
 	public void Update() {
 		
-		Transform cameraTransform = GameObject.Find("Main Camera").transform;
-        
-
 		// Each Escape press pauses the game, hides the waypoint and asks AdManager for an ad, even
 		// when the game is already paused.
 		if(Input.GetKeyDown(KeyCode.Escape))
@@ -183,9 +180,8 @@ public class PlayerRotation : MonoBehaviour
 
 		if(!SPlayerProperties.AKGun.GetComponent<Animation>().isPlaying && SelWeapon==WEAPON_GUN)
 		{
-			float characterY = transform.position.y;
 			Vector3 characterPos = character.transform.position;
-			characterPos.y = characterY;
+			characterPos.y = transform.position.y;
 			character.transform.position = characterPos;
 		}
 

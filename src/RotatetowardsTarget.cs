@@ -22,7 +22,6 @@ public class RotatetowardsTarget : MonoBehaviour
     /// </summary>
     public static void  rotateTowardPoint(GameObject  target,GameObject objectPos)
     {
-		target = target;
         Vector3 targetDir = target.transform.position- objectPos.transform.position;
       
 		float step = 2.0f*Time.deltaTime;

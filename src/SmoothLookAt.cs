@@ -90,9 +90,9 @@ public class SmoothLookAt : MonoBehaviour {
     /// </summary>
     public static float  ClampAngle(float  angle  ,float  min  ,float  max  )
     {
-        if ((angle<-360))
+        if (angle<-360)
             angle=angle+360;
-        if ((angle>360))
+        if (angle>360)
             angle=angle-360;
         return Mathf.Clamp (angle,min,max );
     }
@@ -111,8 +111,7 @@ public class SmoothLookAt : MonoBehaviour {
  
 	public  Vector3  getAccelerometer(Vector3 accelerator)
     {
-        Vector3 accel = calibrationMatrix.MultiplyVector(accelerator);
-        return accel;
+        return calibrationMatrix.MultiplyVector(accelerator);
     }
  
 }

@@ -43,7 +43,7 @@ public class aa : MonoBehaviour {
         }
 
 
-        if ((HeliInstantiate.isRotateTowardsPlayer== false))
+        if (HeliInstantiate.isRotateTowardsPlayer== false)
         {
             transform.Find("Gun/muzzleFlash").gameObject.SetActive(false);
   
@@ -65,7 +65,7 @@ public class aa : MonoBehaviour {
         var targetRotation = Quaternion.LookRotation(targetPoint.transform.position - prefebgunBullet.gameObject.transform.position,Vector3.up);
         prefebgunBullet.transform.rotation = Quaternion.Slerp(prefebgunBullet.transform.rotation,targetRotation, Time.deltaTime*2);
         // Force follows this helicopter's forward axis, not the bullet's turned rotation.
-        prefebgunBullet.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.forward * (50000)));
+        prefebgunBullet.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(Vector3.forward * 50000));
         yield return new WaitForSeconds(2);
         prefebgunBullet.SetActive(false);
         // The bullet is hidden first and then moved back to 5 units above the muzzle flash, ready
