@@ -33,10 +33,10 @@ public class MiniTankAI : MonoBehaviour
             // With no PlayerSpawn in the scene the tank neither turns nor fires.
             if (GameObject.Find("PlayerSpawn") == null) return;
 
-            Vector3 targeter = GameObject.Find("PlayerSpawn").transform.position;
+            Vector3 targetPosition = GameObject.Find("PlayerSpawn").transform.position;
             // LookRotation uses position minus target, pointing away from the player; x is then
             // forced to 270 and z to 0, so only the yaw follows the player.
-            var rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(transform.position - targeter), 2 * Time.deltaTime).eulerAngles;
+            var rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(transform.position - targetPosition), 2 * Time.deltaTime).eulerAngles;
             rotation.x = 270;
             rotation.z = 0;
             transform.rotation = Quaternion.Euler(rotation);

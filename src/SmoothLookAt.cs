@@ -109,9 +109,9 @@ public class SmoothLookAt : MonoBehaviour {
         calibrationMatrix = matrix.inverse;
     }
  
-	public  Vector3  getAccelerometer(Vector3 accelerator)
+	public  Vector3  getAccelerometer(Vector3 acceleration)
     {
-        return calibrationMatrix.MultiplyVector(accelerator);
+        return calibrationMatrix.MultiplyVector(acceleration);
     }
  
 }

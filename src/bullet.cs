@@ -14,20 +14,20 @@ public class bullet : MonoBehaviour {
     /// </summary>
     void OnCollisionEnter( Collision collision )
     {
-        GameObject a;
+        GameObject explosion;
         if (collision.gameObject.tag=="Container")
         {
             collision.gameObject.SetActive( false);
         bo.gameObject.SetActive (false);
-          a=  Instantiate(prefebExplosion, transform.position, transform.rotation) as GameObject;
-            Destroy(a,3f);
+          explosion= Instantiate(prefebExplosion, transform.position, transform.rotation) as GameObject;
+            Destroy(explosion,3f);
         }
         else
         {
             collision.gameObject.SetActive(false);
             bo.gameObject.SetActive (false);
-            a= Instantiate(prefebExplosion, transform.position, transform.rotation) as GameObject;
-            Destroy(a,3f);
+            explosion= Instantiate(prefebExplosion, transform.position, transform.rotation) as GameObject;
+            Destroy(explosion,3f);
         }
     }
 }
